@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace ExportAttachments.Tests
@@ -48,6 +49,43 @@ namespace ExportAttachments.Tests
             }, Press(DialogResult.OK) },
                 "click adxRibbonButtonArchiveConfig");
             Assert.That(seen, Has.Member(Text("configureExtension")));
+        }
+
+        [Test]
+        public void RibbonCheckBoxesStoreTheirSettings()
+        {
+            Start();
+            Run("click adxRibbonCheckBoxUseCommandline", "click adxRibbonCheckBoxAutoSelect");
+            Assert.That(Setting(Profile("Standard"), "UseCommandline"), Is.EqualTo("True"));
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\GalviVel\ExportAttachments"))
+                Assert.That(key.GetValue("AutoSelect"), Is.EqualTo("True"));
+            Assert.That(Host.Module.adxRibbonComboBoxExportSettings.Enabled, Is.False);
+        }
+
+        [Test]
+        public void PickingAProfileLoadsItAndStoresItAsSelected()
+        {
+            Start();
+            File.Copy(Profile("Standard"), Profile("Other"));
+            EditProfile(Profile("Other"), "Extensions", "docx");
+            Run("pick Other");
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\GalviVel\ExportAttachments"))
+                Assert.That(key.GetValue("SelectedConfigProfile"), Is.EqualTo("Other"));
+            Assert.That(((PrepareFilesForProcessing.ProcessingSettings)Field("processingSettings")).ExtensionsList, Is.EqualTo(new[] { "docx" }));
+        }
+
+        [Test]
+        public void RegisterWritesTheOutlookAddinKeyAndUnregisterRemovesIt()
+        {
+            string addinKey = @"Software\Microsoft\Office\Outlook\Addins\ExportAttachments.AddinModule";
+            AddinModule.AddinRegister(typeof(AddinModule));
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(addinKey))
+            {
+                Assert.That(key.GetValue("LoadBehavior"), Is.EqualTo(3));
+                Assert.That(key.GetValue("FriendlyName"), Is.EqualTo("ATEX - Attachment Export"));
+            }
+            AddinModule.AddinUnregister(typeof(AddinModule));
+            Assert.That(Registry.LocalMachine.OpenSubKey(addinKey), Is.Null);
         }
     }
 }
