@@ -25,9 +25,15 @@ namespace ExportAttachments.Tests
         }
 
         [Test]
-        public void ConfigDialogSavesAChangedSettingOnOK()
+        public void ConfigDialogSavesAChangedSettingOnOKAndNotOnCancel()
         {
             Start();
+            Answering(new Action<Form>[] { form =>
+            {
+                Control<TextBox>(form, "txtExtensions").Text = "docx";
+                Control<Button>(form, "btnCancel").PerformClick();
+            } }, "click adxRibbonButtonArchiveConfig");
+            Assert.That(Setting(Profile("Standard"), "Extensions"), Is.EqualTo("PDF"));
             Answering(new Action<Form>[] { form =>
             {
                 Control<TextBox>(form, "txtExtensions").Text = "pdf; docx";
