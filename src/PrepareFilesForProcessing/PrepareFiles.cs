@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using Microsoft.Office.Interop.Outlook;
+using Microsoft.Win32;
 
 namespace PrepareFilesForProcessing
 {
@@ -19,9 +22,211 @@ namespace PrepareFilesForProcessing
             return folder.FolderPath == rootFolder.FolderPath;
         }
 
+        // Saves the attachments (those of the profile's extensions, no inline pictures) into the archive, or with
+        // UseCommandline into temporary folders handed to ProcessExe; then the after-archive actions of each mail.
+        // (false, <profile>) when the profile file was rewritten (counter), so that the add-in reloads it.
         public static KeyValuePair<bool, string> SaveAttachmentsLocal(List<Attachment> attachments, Folder currentMailFolder, MAPIFolder deletedItemsFolder, ProcessingSettings settings)
         {
-            throw new NotImplementedException();
+            transactionID = Math.Max(transactionID + 1, (int)(DateTime.Now - new DateTime(2000, 1, 1)).TotalSeconds);
+            bool autoSelect = false;
+            try
+            {
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\GalviVel\ExportAttachments"))
+                {
+                    if (key != null) autoSelect = Boolean.Parse(key.GetValue("AutoSelect", "False").ToString());
+                }
+            }
+            catch { }
+
+            List<MailItem> mails = new List<MailItem>();
+            Dictionary<MailItem, List<Attachment>> mailAttachments = new Dictionary<MailItem, List<Attachment>>();
+            foreach (Attachment attachment in attachments)
+            {
+                MailItem mail = attachment.Parent as MailItem;
+                if (mail == null) continue;
+                if (!mailAttachments.ContainsKey(mail))
+                {
+                    mails.Add(mail);
+                    mailAttachments[mail] = new List<Attachment>();
+                }
+                mailAttachments[mail].Add(attachment);
+            }
+
+            Dictionary<string, ProcessingSettings> profiles = new Dictionary<string, ProcessingSettings>(StringComparer.OrdinalIgnoreCase);
+            profiles[settings.ProfilePath] = settings;
+            List<ProcessingSettings> counterAdvanced = new List<ProcessingSettings>();
+            Dictionary<MailItem, ProcessingSettings> archivedMails = new Dictionary<MailItem, ProcessingSettings>();
+            List<ProgramRun> runs = new List<ProgramRun>();
+            foreach (MailItem mail in mails)
+            {
+                ProcessingSettings mailSettings = autoSelect ? GetSettingsForMail(mail, currentMailFolder, settings, profiles) : settings;
+                int saved = 0;
+                bool failed = false;
+                foreach (Attachment attachment in mailAttachments[mail])
+                {
+                    if (!mailSettings.ExtensionsList.Contains(Path.GetExtension(attachment.FileName).Trim('.').ToLower()) || MAPI.IsEmbbededAtt(attachment)) continue;
+                    string savedPath = SaveAttachment(mail, attachment, mailSettings);
+                    if (savedPath == null)
+                    {
+                        failed = true;
+                        continue;
+                    }
+                    Dictionary<string, string> values = GetVariables(mail, attachment, savedPath, mailSettings);
+                    mailSettings.Counter++;
+                    if (!counterAdvanced.Contains(mailSettings)) counterAdvanced.Add(mailSettings);
+                    if (mailSettings.UseCommandline)
+                    {
+                        ProgramRun run = StartProgram(mail, savedPath, values, mailSettings);
+                        if (run == null)
+                        {
+                            failed = true;
+                            continue;
+                        }
+                        runs.Add(run);
+                        if (mailSettings.SequentialCall) WaitForProgram(run);
+                    }
+                    else
+                    {
+                        AttCopiedLocal++;
+                        Utils.WriteLog(transactionID, true, "\"" + mail.Subject + "\";" + attachment.FileName + ";" + savedPath, mailSettings.DestinationLogFolder, mailSettings.DestinationLogFilename, mailSettings.CreateLog);
+                        // a rewritten profile (backup flag cleared) is reloaded as for the counter, which has advanced too
+                        if (mailSettings.ExportMetadata) WriteMetadata(mailSettings, values);
+                    }
+                    saved++;
+                }
+                if (saved > 0 && !failed) archivedMails[mail] = mailSettings;
+            }
+            foreach (ProgramRun run in runs)
+            {
+                if (!run.Finished) WaitForProgram(run);
+            }
+            foreach (KeyValuePair<MailItem, ProcessingSettings> archived in archivedMails)
+                ExportAttachments.ConfigSettingsForm.ApplySettingsAfterArchive(archived.Value, archived.Key, deletedItemsFolder, currentMailFolder, transactionID);
+
+            foreach (ProcessingSettings profile in counterAdvanced)
+            {
+                try
+                {
+                    XmlDocument doc = new XmlDocument();
+                    doc.PreserveWhitespace = true;
+                    doc.XmlResolver = null;
+                    doc.Load(profile.ProfilePath);
+                    doc.DocumentElement.SetAttribute("Counter", profile.Counter.ToString());
+                    doc.Save(profile.ProfilePath);
+                }
+                catch { }
+            }
+            if (counterAdvanced.Contains(settings))
+                return new KeyValuePair<bool, string>(false, Path.GetFileNameWithoutExtension(settings.ProfilePath));
+            return new KeyValuePair<bool, string>(true, "");
+        }
+
+        private static int transactionID = 0;
+
+        private class ProgramRun
+        {
+            public MailItem Mail;
+            public ProcessingSettings Settings;
+            public Process Process;
+            public string CommandLine;
+            public string TempFolder;
+            public bool Finished;
+        }
+
+        // With auto-select the profile GetProfileForMessage names (each file read once per call), else the given one.
+        private static ProcessingSettings GetSettingsForMail(MailItem mail, Folder currentMailFolder, ProcessingSettings settings, Dictionary<string, ProcessingSettings> profiles)
+        {
+            try
+            {
+                string profile = GetProfileForMessage(mail, currentMailFolder, settings);
+                if (String.IsNullOrEmpty(profile)) return settings;
+                string profilePath = Path.Combine(GetUserConfigFolder(), profile + ".xml");
+                if (!profiles.ContainsKey(profilePath))
+                {
+                    XmlDocument doc = new XmlDocument();
+                    doc.XmlResolver = null;
+                    doc.Load(profilePath);
+                    profiles[profilePath] = new ProcessingSettings().GetSettingsFromXml(doc.DocumentElement);
+                }
+                return profiles[profilePath];
+            }
+            catch
+            {
+                return settings;
+            }
+        }
+
+        // RootArchiveFolder/DestinationPathFolder/AttachmentArchiveFilename + extension (or a temporary folder of its
+        // own with UseCommandline), never over an existing file; the saved path, null (logged) when it failed.
+        private static string SaveAttachment(MailItem mail, Attachment attachment, ProcessingSettings settings)
+        {
+            try
+            {
+                Dictionary<string, string> values = GetVariables(mail, attachment, "", settings);
+                string folder = settings.UseCommandline
+                    ? Path.Combine(Path.GetTempPath(), "ATEX_" + Guid.NewGuid().ToString("N"))
+                    : Path.Combine(Utils.FolderPathFromVariables(settings.RootArchiveFolder), Utils.FolderPathFromVariables(ReplaceVariables(settings.DestinationPathFolder, values, true)));
+                string fileName = ReplaceVariables(settings.AttachmentArchiveFilename, values, true);
+                string extension = Path.GetExtension(attachment.FileName);
+                if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
+                string path = Path.Combine(folder, fileName + extension);
+                for (int i = 1; File.Exists(path); i++)
+                    path = Path.Combine(folder, fileName + "_" + i.ToString() + extension);
+                attachment.SaveAsFile(path);
+                return path;
+            }
+            catch (System.Exception ex)
+            {
+                Utils.WriteLog(transactionID, false, "\"" + mail.Subject + "\";" + attachment.FileName + ";" + ex.Message, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
+                return null;
+            }
+        }
+
+        // Starts ProcessExe with CommandlineVariables resolved for the saved file; null (logged) when it could not start.
+        private static ProgramRun StartProgram(MailItem mail, string savedPath, Dictionary<string, string> values, ProcessingSettings settings)
+        {
+            ProgramRun run = new ProgramRun();
+            run.Mail = mail;
+            run.Settings = settings;
+            run.TempFolder = Path.GetDirectoryName(savedPath);
+            string exe = Utils.FolderPathFromVariables(settings.ProcessExe);
+            string arguments = ReplaceVariables(settings.CommandlineVariables, values, false);
+            run.CommandLine = exe + " " + arguments;
+            try
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo(exe, arguments);
+                startInfo.UseShellExecute = false;
+                run.Process = Process.Start(startInfo);
+                AttCopiedLocal++;
+                return run;
+            }
+            catch (System.Exception ex)
+            {
+                Utils.WriteLog(transactionID, false, "\"" + mail.Subject + "\";" + run.CommandLine + ";" + ex.Message, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
+                run.Finished = true;
+                DeleteTemp(run);
+                return null;
+            }
+        }
+
+        private static void WaitForProgram(ProgramRun run)
+        {
+            try
+            {
+                run.Process.WaitForExit();
+                Utils.WriteLog(transactionID, true, "\"" + run.Mail.Subject + "\";" + run.CommandLine + ";" + run.Process.ExitCode.ToString(), run.Settings.DestinationLogFolder, run.Settings.DestinationLogFilename, run.Settings.CreateLog);
+                run.Process.Dispose();
+            }
+            catch { }
+            run.Finished = true;
+            DeleteTemp(run);
+        }
+
+        private static void DeleteTemp(ProgramRun run)
+        {
+            if (run.Settings.DoNotDeleteTemp) return;
+            try { Directory.Delete(run.TempFolder, true); }
+            catch { }
         }
 
         // The value of every variable for one mail and attachment (README, "Variables"), not yet cleaned

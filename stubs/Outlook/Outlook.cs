@@ -79,7 +79,8 @@ namespace Microsoft.Office.Interop.Outlook
                     mail.Subject = child.GetAttribute("Subject");
                     mail.SenderEmailAddress = child.GetAttribute("From");
                     mail.To = child.GetAttribute("To");
-                    mail.Categories = child.GetAttribute("Categories");
+                    // as in Outlook, a mail that was never categorized has none (null)
+                    mail.Categories = child.GetAttribute("Categories").Length > 0 ? child.GetAttribute("Categories") : null;
                     mail.ConversationID = child.GetAttribute("ConversationId");
                     if (child.HasAttribute("Received"))
                         mail.ReceivedTime = XmlConvert.ToDateTime(child.GetAttribute("Received"), XmlDateTimeSerializationMode.Unspecified);
