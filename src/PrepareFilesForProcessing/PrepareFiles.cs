@@ -55,7 +55,7 @@ namespace PrepareFilesForProcessing
             Dictionary<string, ProcessingSettings> profiles = new Dictionary<string, ProcessingSettings>(StringComparer.OrdinalIgnoreCase);
             profiles[settings.ProfilePath] = settings;
             List<ProcessingSettings> counterAdvanced = new List<ProcessingSettings>();
-            Dictionary<MailItem, ProcessingSettings> archivedMails = new Dictionary<MailItem, ProcessingSettings>();
+            List<KeyValuePair<MailItem, ProcessingSettings>> archivedMails = new List<KeyValuePair<MailItem, ProcessingSettings>>();
             List<ProgramRun> runs = new List<ProgramRun>();
             foreach (MailItem mail in mails)
             {
@@ -94,7 +94,7 @@ namespace PrepareFilesForProcessing
                     }
                     saved++;
                 }
-                if (saved > 0 && !failed) archivedMails[mail] = mailSettings;
+                if (saved > 0 && !failed) archivedMails.Add(new KeyValuePair<MailItem, ProcessingSettings>(mail, mailSettings));
             }
             foreach (ProgramRun run in runs)
             {

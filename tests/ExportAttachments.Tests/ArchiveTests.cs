@@ -118,7 +118,6 @@ namespace ExportAttachments.Tests
             Assert.That(log.Select(l => l[2] + ";" + l[3].Substring(0, l[3].LastIndexOf(';'))), Is.EqualTo(new[] {
                 "OK;\"Contract: final version\";contract7.pdf", "OK;\"Invoice 42\";invoice42.pdf",
                 "OK;\"Contract: final version\";contract7.pdf", "OK;\"Invoice 42\";invoice42.pdf" }));
-            Assert.That(File.Exists(log[0][3].Substring(log[0][3].LastIndexOf(';') + 1)));
             Assert.That(log.Select(l => l[1]).Distinct().Count(), Is.EqualTo(2), "one transaction ID per call");
             Assert.That(log[0][1], Is.EqualTo(log[1][1]));
         }

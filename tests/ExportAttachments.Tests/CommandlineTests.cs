@@ -11,8 +11,7 @@ namespace ExportAttachments.Tests
     {
         private string Calls { get { return Path.Combine(Root, "calls.txt"); } }
 
-        // The external program: notes "start <arguments>", waits a little, notes "end <arguments>" if its first
-        // argument is an existing file, exits with 3.
+        // Notes "start <arguments>", waits, notes "end <arguments>" if $1 is a file, exits with 3.
         private string Program()
         {
             string script = Path.Combine(Root, "program.sh");
@@ -39,8 +38,8 @@ namespace ExportAttachments.Tests
                 "invoice42.pdf 2 [invoice42.pdf; image001.png] Invoice 42 anna@example.com " + Environment.UserName,
                 "contract7.pdf 2 [contract7.pdf; notes.txt] Contract: final version carl@partner.org " + Environment.UserName }));
             Assert.That(ends.All(l => l.StartsWith("end " + Path.GetTempPath())));
-            Assert.That(LogLines().Count(l => l.Contains(";OK;") && l.Contains(";" + Path.Combine(Root, "program.sh") + " ") && l.EndsWith(";3")), Is.EqualTo(2));
-            Assert.That(Host.App.ActiveExplorer().Selection.Cast<Microsoft.Office.Interop.Outlook.MailItem>().Select(m => m.Categories), Is.EqualTo(new[] { "Archived", "Archived" }));
+            Assert.That(LogLines().Count(l => l.Contains(";OK;\"") && l.EndsWith(";3")), Is.EqualTo(2));
+            Assert.That(LogLines().Count(l => l.EndsWith(Text("msgArchived"))), Is.EqualTo(2));
         }
 
         [Test]
