@@ -37,29 +37,90 @@ namespace PrepareFilesForProcessing
             return Path.Combine(root, "Config", Utils.ReplaceInvalidChars(Environment.UserName, false, "_"));
         }
 
+        // Every address or domain assigned in one of the user's profiles, mapped to that profile's file.
         public static Dictionary<string, string> GetAllAddressesAndDomains()
         {
-            throw new NotImplementedException();
+            Dictionary<string, string> assigned = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            string configFolder = GetUserConfigFolder();
+            if (!Directory.Exists(configFolder)) return assigned;
+            foreach (string profilePath in Directory.GetFiles(configFolder, "*.xml").OrderBy(f => f))
+            {
+                try
+                {
+                    foreach (string addressDomain in GetAddressesDomains(LoadProfile(profilePath)))
+                    {
+                        if (!assigned.ContainsKey(addressDomain))
+                            assigned.Add(addressDomain, profilePath);
+                    }
+                }
+                catch { }
+            }
+            return assigned;
         }
 
         public static void AddAddresseDomainFromProfile(string addressDomain, string profilePath)
         {
-            throw new NotImplementedException();
+            XmlDocument doc = LoadProfile(profilePath);
+            List<string> addressesDomains = GetAddressesDomains(doc);
+            if (addressesDomains.Contains(addressDomain.Trim(), StringComparer.OrdinalIgnoreCase)) return;
+            addressesDomains.Add(addressDomain.Trim());
+            SaveAddressesDomains(doc, addressesDomains, profilePath);
         }
 
         public static void DeleteAddresseDomainFromProfile(string addressDomain, string profilePath)
         {
-            throw new NotImplementedException();
+            XmlDocument doc = LoadProfile(profilePath);
+            List<string> addressesDomains = GetAddressesDomains(doc);
+            if (addressesDomains.RemoveAll(a => String.Equals(a, addressDomain.Trim(), StringComparison.OrdinalIgnoreCase)) == 0) return;
+            SaveAddressesDomains(doc, addressesDomains, profilePath);
         }
 
+        // The name of the profile assigned to the sender's address, else to its domain, else of the given settings.
         public static string GetProfileForMessage(MailItem mail, Folder folder, ProcessingSettings settings)
         {
-            throw new NotImplementedException();
+            string address = GetFromAddress(mail, folder, settings);
+            string domain = address.Contains("@") ? address.Substring(address.LastIndexOf('@') + 1) : "";
+            Dictionary<string, string> assigned = GetAllAddressesAndDomains();
+            if (address.Length > 0 && assigned.ContainsKey(address))
+                return Path.GetFileNameWithoutExtension(assigned[address]);
+            if (domain.Length > 0 && assigned.ContainsKey(domain))
+                return Path.GetFileNameWithoutExtension(assigned[domain]);
+            return settings != null && settings.ProfilePath.Length > 0 ? Path.GetFileNameWithoutExtension(settings.ProfilePath) : "";
         }
 
         public static List<string> GetExtensionsFromProfile(string profilePath)
         {
-            throw new NotImplementedException();
+            try
+            {
+                XmlElement configSettings = LoadProfile(profilePath).DocumentElement;
+                return ProcessingSettings.GetExtensionsList(configSettings.HasAttribute("Extensions") ? configSettings.GetAttribute("Extensions") : "PDF");
+            }
+            catch
+            {
+                return new List<string>();
+            }
+        }
+
+        // The profile's AddressesDomains list (";"-separated).
+        internal static List<string> GetAddressesDomains(XmlDocument profile)
+        {
+            return profile.DocumentElement.GetAttribute("AddressesDomains").Split(';').Select(a => a.Trim()).Where(a => a.Length > 0).ToList();
+        }
+
+        // Writes the list into the profile's AddressesDomains attribute; the rest of the file stays as it is.
+        internal static void SaveAddressesDomains(XmlDocument profile, List<string> addressesDomains, string profilePath)
+        {
+            profile.DocumentElement.SetAttribute("AddressesDomains", String.Join(";", addressesDomains));
+            profile.Save(profilePath);
+        }
+
+        internal static XmlDocument LoadProfile(string profilePath)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.PreserveWhitespace = true;
+            doc.Load(profilePath);
+            return doc;
         }
     }
 }
