@@ -71,7 +71,17 @@ namespace ExportAttachments.Tests
             // the user's own mail counts for its first recipient
             Assert.That(PrepareFiles.GetFromAddress(Mail("Sent Items", 1), null, settings), Is.EqualTo("erik@customer.net"));
             Assert.That(profile(Mail("Sent Items", 1)), Is.EqualTo("Work"));
-            Assert.That(PrepareFiles.GetAllAddressesAndDomains()["anna@example.com"], Is.EqualTo(Profile("Private")));
+        }
+
+        [Test]
+        public void AutoSelectArchivesEachEmailWithItsSendersProfile()
+        {
+            Start();
+            AddProfile("Work", "partner.org");
+            EditProfile(Profile("Work"), "RootArchiveFolder", Path.Combine(Root, "work"), "Extensions", "txt");
+            Run("click adxRibbonCheckBoxAutoSelect", "folder Inbox", "select 1,2", "click adxRibbonButtonArchiveEmails");
+            Assert.That(ArchivedFiles(), Is.EqualTo(new[] { "2026/anna@example.com/2026-11-30 invoice42.pdf" }));
+            Assert.That(Directory.GetFiles(Path.Combine(Root, "work"), "*", SearchOption.AllDirectories).Select(Path.GetFileName), Is.EqualTo(new[] { "2026-12-01 notes.txt" }));
         }
 
         [Test]

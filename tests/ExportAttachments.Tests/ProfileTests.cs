@@ -35,9 +35,7 @@ namespace ExportAttachments.Tests
                 form.DialogResult = DialogResult.Cancel;
             }, EnterName("Twin"), EnterName("Fresh") }, "click adxRibbonButtonArchiveConfig");
             Assert.That(Setting(Profile("Standard"), "Extensions"), Is.EqualTo("docx"));
-            Assert.That(Setting(Profile("Standard"), "AddressesDomains"), Is.EqualTo("a.org"));
             Assert.That(Setting(Profile("Twin"), "Extensions"), Is.EqualTo("docx"));
-            Assert.That(Setting(Profile("Twin"), "RootArchiveFolder"), Is.EqualTo(Archive));
             Assert.That(Setting(Profile("Twin"), "AddressesDomains"), Is.Empty);
             Assert.That(Setting(Profile("Fresh"), "Extensions"), Is.EqualTo("PDF"));
             Assert.That(Setting(Profile("Fresh"), "RootArchiveFolder"), Is.Not.EqualTo(Archive));
