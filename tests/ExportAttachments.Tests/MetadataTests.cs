@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NUnit.Framework;
+
+namespace ExportAttachments.Tests
+{
+    public class MetadataTests : HostTest
+    {
+        private string MetadataFolder { get { return Path.Combine(Root, "metadata"); } }
+
+        private void StartWithMetadata(string type, string variables, params string[] more)
+        {
+            Start(new[] { "ExportMetadata", "True", "MetadataType", type, "MetadataVariables", variables }.Concat(more).ToArray());
+        }
+
+        private void ArchiveMail(int mail)
+        {
+            Run("select " + mail, "click adxRibbonButtonArchiveEmails");
+        }
+
+        private string ArchivedName(string part)
+        {
+            return Path.GetFileName(ArchivedFiles().Single(f => f.Contains(part)));
+        }
+
+        // The rows of a metadata file, cells joined with '|': XLS read back with NPOI, CSV lines, XML row elements.
+        private static List<string> Rows(string file)
+        {
+            switch (Path.GetExtension(file))
+            {
+                case ".xls":
+                    using (FileStream stream = File.OpenRead(file))
+                    {
+                        ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+                        return Enumerable.Range(0, sheet.LastRowNum + 1).Select(i => String.Join("|", sheet.GetRow(i).Cells.Select(c => c.StringCellValue))).ToList();
+                    }
+                case ".csv":
+                    return File.ReadAllLines(file).Select(l => l.Replace(';', '|')).ToList();
+                default:
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(file);
+                    return doc.DocumentElement.ChildNodes.Cast<XmlElement>().Select(r => String.Join("|", r.ChildNodes.Cast<XmlElement>().Select(c => c.InnerText))).ToList();
+            }
+        }
+
+        [Test]
+        public void CommonFileIsAppendedAcrossRuns([Values("XLS", "CSV", "XML")] string type, [Values] bool header)
+        {
+            StartWithMetadata(type, "Subject (%SUBJECT%);Saved file name (%FILENAME%)", "AddColumnHeader", header.ToString());
+            ArchiveMail(1);
+            ArchiveMail(2);
+
+            var expected = new List<string> { "Invoice 42|" + ArchivedName("invoice42"), "Contract: final version|" + ArchivedName("contract7") };
+            if (header) expected.Insert(0, "%SUBJECT%|%FILENAME%");
+            Assert.That(Rows(Path.Combine(MetadataFolder, "metadata." + type.ToLower())), Is.EqualTo(expected));
+            Assert.That(Directory.GetFiles(MetadataFolder).Length, Is.EqualTo(1));
+        }
+
+        [Test]
+        public void OneFilePerAttachmentBesideIt()
+        {
+            StartWithMetadata("XML", "Subject (%SUBJECT%);All recipients (%TO ALL%)", "CreateSingleMetadata", "True", "AddColumnHeader", "False", "Extensions", "pdf; txt");
+            ArchiveMail(2);
+
+            string[] files = ArchivedFiles();
+            Assert.That(files.Count(f => f.EndsWith(".xml")), Is.EqualTo(2));
+            string contract = files.Single(f => f.Contains("contract7") && f.EndsWith(".pdf"));
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(Archive, Path.ChangeExtension(contract, ".xml")));
+            Assert.That(doc.SelectNodes("/Metadata/Row").Count, Is.EqualTo(1));
+            Assert.That(doc.SelectSingleNode("/Metadata/Row/TO_ALL").InnerText, Is.EqualTo("me@example.com"));
+            Assert.That(Directory.Exists(MetadataFolder), Is.False);
+        }
+
+        [Test]
+        public void CsvQuotesValuesWithSeparatorsQuotesAndLineBreaks()
+        {
+            string mailbox = Path.Combine(Root, "mailbox.xml");
+            File.WriteAllText(mailbox, File.ReadAllText(mailbox).Replace("Subject=\"Invoice 42\"", "Subject=\"Say &quot;hi&quot;&#10;now\""));
+            StartWithMetadata("CSV", "Subject (%SUBJECT%);All recipients (%TO ALL%);Date (%DATE%)", "AddColumnHeader", "False");
+            ArchiveMail(1);
+
+            Assert.That(File.ReadAllText(Path.Combine(MetadataFolder, "metadata.csv")),
+                Is.EqualTo("\"Say \"\"hi\"\"\nnow\";\"me@example.com; bob@example.com\";2026-11-30\r\n"));
+        }
+
+        [Test]
+        public void ChangedColumnsAskAndAnswer1BacksUpTheFileOnTheNextRun()
+        {
+            StartWithMetadata("XLS", "Subject (%SUBJECT%);Saved file name (%FILENAME%)");
+            ArchiveMail(1);
+
+            var seen = Answering(new Action<Form>[] { form =>
+            {
+                StartAndConfigTests.Control<CheckedListBox>(form, "chkListExportVariables").SetItemChecked(8, false);
+                StartAndConfigTests.Control<Button>(form, "btnOK").PerformClick();
+            }, form => StartAndConfigTests.Control<Button>(form, "btnAnswer1").PerformClick() },
+                "click adxRibbonButtonArchiveConfig");
+            Assert.That(seen, Has.Member(Text("customAskTitle")));
+            Assert.That(Setting(Profile("Standard"), "MakeBackupExcel"), Is.EqualTo("True"));
+
+            ArchiveMail(2);
+            string backup = Directory.GetFiles(MetadataFolder).Single(f => Path.GetFileName(f) != "metadata.xls");
+            StringAssert.IsMatch(@"^metadata_[0-9_-]+\.xls$", Path.GetFileName(backup));
+            Assert.That(Rows(backup), Is.EqualTo(new[] { "%SUBJECT%|%FILENAME%", "Invoice 42|" + ArchivedName("invoice42") }));
+            Assert.That(Rows(Path.Combine(MetadataFolder, "metadata.xls")), Is.EqualTo(new[] { "%FILENAME%", ArchivedName("contract7") }));
+            Assert.That(Setting(Profile("Standard"), "MakeBackupExcel"), Is.EqualTo("False"));
+
+            ArchiveMail(1);
+            Assert.That(Directory.GetFiles(MetadataFolder).Length, Is.EqualTo(2));
+        }
+    }
+}
