@@ -83,11 +83,11 @@ namespace ExportAttachments.Tests
         {
             string mailbox = Path.Combine(Root, "mailbox.xml");
             File.WriteAllText(mailbox, File.ReadAllText(mailbox).Replace("Subject=\"Invoice 42\"", "Subject=\"Say &quot;hi&quot;&#10;now\""));
-            StartWithMetadata("CSV", "Subject (%SUBJECT%);All recipients (%TO ALL%);Date (%DATE%)", "AddColumnHeader", "False");
+            StartWithMetadata("CSV", "Date (%DATE%);Subject (%SUBJECT%);All recipients (%TO ALL%)", "AddColumnHeader", "False");
             ArchiveMail(1);
 
             Assert.That(File.ReadAllText(Path.Combine(MetadataFolder, "metadata.csv")),
-                Is.EqualTo("\"Say \"\"hi\"\"\nnow\";\"me@example.com; bob@example.com\";2026-11-30\r\n"));
+                Is.EqualTo("2026-11-30;\"Say \"\"hi\"\"\nnow\";\"me@example.com; bob@example.com\"\r\n"));
         }
 
         [Test]
