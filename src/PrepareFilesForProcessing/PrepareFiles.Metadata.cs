@@ -16,44 +16,52 @@ namespace PrepareFilesForProcessing
         internal static bool WriteMetadata(ProcessingSettings settings, Dictionary<string, string> values)
         {
             bool profileChanged = false;
-            string extension = "." + settings.MetadataType.ToLower();
-            string file;
-            if (settings.CreateSingleMetadata)
+            string file = "";
+            try
             {
-                string savedPath = values["%PATH%"];
-                file = Path.Combine(Path.GetDirectoryName(savedPath), Path.GetFileNameWithoutExtension(savedPath) + extension);
-            }
-            else
-            {
-                if (!Directory.Exists(settings.DestinationMetadataFolder))
-                    Directory.CreateDirectory(settings.DestinationMetadataFolder);
-                file = Path.Combine(settings.DestinationMetadataFolder, settings.DestinationMetadataFilename + extension);
-                if (settings.MakeBackupExcel)
+                string extension = "." + settings.MetadataType.ToLower();
+                if (settings.CreateSingleMetadata)
                 {
-                    if (File.Exists(file))
-                        File.Move(file, Path.Combine(settings.DestinationMetadataFolder, settings.DestinationMetadataFilename + "_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + extension));
-                    settings.MakeBackupExcel = false;
-                    ClearBackupFlag(settings.ProfilePath);
-                    profileChanged = true;
+                    string savedPath = values["%PATH%"];
+                    file = Path.Combine(Path.GetDirectoryName(savedPath), Path.GetFileNameWithoutExtension(savedPath) + extension);
+                }
+                else
+                {
+                    if (!Directory.Exists(settings.DestinationMetadataFolder))
+                        Directory.CreateDirectory(settings.DestinationMetadataFolder);
+                    file = Path.Combine(settings.DestinationMetadataFolder, settings.DestinationMetadataFilename + extension);
+                    if (settings.MakeBackupExcel)
+                    {
+                        if (File.Exists(file))
+                            File.Move(file, Path.Combine(settings.DestinationMetadataFolder, settings.DestinationMetadataFilename + "_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + extension));
+                        settings.MakeBackupExcel = false;
+                        ClearBackupFlag(settings.ProfilePath);
+                        profileChanged = true;
+                    }
+                }
+
+                List<string[]> rows = new List<string[]>();
+                if (settings.AddColumnHeader && !File.Exists(file))
+                    rows.Add(settings.MetadataVariables.ToArray());
+                rows.Add(settings.MetadataVariables.Select(v => values.ContainsKey(v) ? values[v] : "").ToArray());
+
+                switch (settings.MetadataType.ToUpper())
+                {
+                    case "CSV":
+                        AppendCsv(file, rows);
+                        break;
+                    case "XML":
+                        AppendXml(file, rows, settings.MetadataVariables);
+                        break;
+                    default:
+                        AppendXls(file, rows);
+                        break;
                 }
             }
-
-            List<string[]> rows = new List<string[]>();
-            if (settings.AddColumnHeader && !File.Exists(file))
-                rows.Add(settings.MetadataVariables.ToArray());
-            rows.Add(settings.MetadataVariables.Select(v => values.ContainsKey(v) ? values[v] : "").ToArray());
-
-            switch (settings.MetadataType.ToUpper())
+            catch (Exception ex)
             {
-                case "CSV":
-                    AppendCsv(file, rows);
-                    break;
-                case "XML":
-                    AppendXml(file, rows, settings.MetadataVariables);
-                    break;
-                default:
-                    AppendXls(file, rows);
-                    break;
+                // a metadata file that can't be written (e.g. open in Excel) does not stop the archiving
+                Utils.WriteLog(transactionID, false, file + ";" + ex.Message, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
             }
             return profileChanged;
         }
