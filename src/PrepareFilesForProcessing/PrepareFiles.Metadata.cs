@@ -24,6 +24,9 @@ namespace PrepareFilesForProcessing
                 {
                     string savedPath = values["%PATH%"];
                     file = Path.Combine(Path.GetDirectoryName(savedPath), Path.GetFileNameWithoutExtension(savedPath) + extension);
+                    // an attachment of the metadata type keeps its own content: "figures.csv" gets "figures.csv.csv"
+                    if (String.Equals(Path.GetExtension(savedPath), extension, StringComparison.OrdinalIgnoreCase))
+                        file = savedPath + extension;
                 }
                 else
                 {

@@ -60,21 +60,20 @@ namespace ExportAttachments.Tests
             if (header) expected.Insert(0, "%SUBJECT%|%FILENAME%");
             Assert.That(Rows(Path.Combine(MetadataFolder, "metadata." + type.ToLower())), Is.EqualTo(expected));
             Assert.That(Directory.GetFiles(MetadataFolder).Length, Is.EqualTo(1));
+            if (type == "XML") Assert.That(File.ReadAllText(Path.Combine(MetadataFolder, "metadata.xml")), Does.Contain("<FILENAME>"));
         }
 
         [Test]
         public void OneFilePerAttachmentBesideIt()
         {
-            StartWithMetadata("XML", "Subject (%SUBJECT%);All recipients (%TO ALL%)", "CreateSingleMetadata", "True", "AddColumnHeader", "False", "Extensions", "pdf; txt");
-            ArchiveMail(2);
+            StartWithMetadata("CSV", "Subject (%SUBJECT%)", "CreateSingleMetadata", "True", "Extensions", "pdf; csv");
+            Run("folder Inbox\\Projects", "select 1", "click adxRibbonButtonArchiveEmails");
 
-            string[] files = ArchivedFiles();
-            Assert.That(files.Count(f => f.EndsWith(".xml")), Is.EqualTo(2));
-            string contract = files.Single(f => f.Contains("contract7") && f.EndsWith(".pdf"));
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Path.Combine(Archive, Path.ChangeExtension(contract, ".xml")));
-            Assert.That(doc.SelectNodes("/Metadata/Row").Count, Is.EqualTo(1));
-            Assert.That(doc.SelectSingleNode("/Metadata/Row/TO_ALL").InnerText, Is.EqualTo("me@example.com"));
+            string folder = Path.Combine(Archive, "2026", "dora@partner.org");
+            Assert.That(ArchivedFiles().Select(Path.GetFileName), Is.EquivalentTo(new[] {
+                "2026-12-03 report-nov.pdf", "2026-12-03 report-nov.csv", "2026-12-03 figures.csv", "2026-12-03 figures.csv.csv" }));
+            Assert.That(File.ReadAllLines(Path.Combine(folder, "2026-12-03 report-nov.csv")), Is.EqualTo(new[] { "%SUBJECT%", "November report" }));
+            Assert.That(File.ReadAllText(Path.Combine(folder, "2026-12-03 figures.csv")), Is.EqualTo(File.ReadAllText(Path.Combine(Root, "files", "figures.csv"))));
             Assert.That(Directory.Exists(MetadataFolder), Is.False);
         }
 
