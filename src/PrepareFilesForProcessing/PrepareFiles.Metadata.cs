@@ -72,9 +72,7 @@ namespace PrepareFilesForProcessing
         // Writes MakeBackupExcel="False" into the profile, leaving the rest of the file as it is.
         private static void ClearBackupFlag(string profilePath)
         {
-            XmlDocument xd = new XmlDocument();
-            xd.PreserveWhitespace = true;
-            xd.Load(profilePath);
+            XmlDocument xd = LoadProfile(profilePath);
             xd.DocumentElement.SetAttribute("MakeBackupExcel", false.ToString());
             xd.Save(profilePath);
         }

@@ -107,10 +107,7 @@ namespace PrepareFilesForProcessing
             {
                 try
                 {
-                    XmlDocument doc = new XmlDocument();
-                    doc.PreserveWhitespace = true;
-                    doc.XmlResolver = null;
-                    doc.Load(profile.ProfilePath);
+                    XmlDocument doc = LoadProfile(profile.ProfilePath);
                     doc.DocumentElement.SetAttribute("Counter", profile.Counter.ToString());
                     doc.Save(profile.ProfilePath);
                 }
