@@ -113,16 +113,20 @@ namespace ExportAttachments.Tests
         [Test]
         public void ReadOnlyProfileOpensWithItsTabsDisabled()
         {
-            Start();
-            File.SetAttributes(Profile("Standard"), FileAttributes.ReadOnly);
+            Start("ReadOnlyConfig", "YES");
             bool[] enabled = null;
-            Answering(new Action<Form>[] { form =>
+            Action<Form> read = form =>
             {
                 enabled = Control<TabControl>(form, "tabControlConfigSettings").TabPages.Cast<TabPage>().Select(t => t.Enabled)
                     .Concat(new[] { Control<Button>(form, "btnSaveAsDefault").Enabled }).ToArray();
                 form.DialogResult = DialogResult.Cancel;
-            } }, "click adxRibbonButtonArchiveConfig");
-            Assert.That(enabled, Is.Not.Empty.And.All.False);
+            };
+            Answering(new[] { read }, "click adxRibbonButtonArchiveConfig");
+            Assert.That(enabled, Is.Not.Empty.And.All.False, "marked read-only in the profile");
+            EditProfile(Profile("Standard"), "ReadOnlyConfig", "NO");
+            File.SetAttributes(Profile("Standard"), FileAttributes.ReadOnly);
+            Answering(new[] { read }, "click adxRibbonButtonArchiveConfig");
+            Assert.That(enabled, Is.Not.Empty.And.All.False, "read-only file");
         }
 
         [Test]

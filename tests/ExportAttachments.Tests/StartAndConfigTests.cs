@@ -43,6 +43,21 @@ namespace ExportAttachments.Tests
         }
 
         [Test]
+        public void ConfigDialogWithoutTheUserKeyOpensTheStandardProfile()
+        {
+            Start();
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\GalviVel\ExportAttachments", false);
+            string opened = null;
+            Answering(new Action<Form>[] { form =>
+            {
+                opened = ((ConfigSettingsForm)form).SelectedConfigProfile;
+                form.DialogResult = DialogResult.Cancel;
+            } }, "click adxRibbonButtonArchiveConfig");
+            Assert.That(opened, Is.EqualTo("Standard"));
+            Assert.That(Directory.GetFiles(UserConfig).Select(Path.GetFileName), Is.EqualTo(new[] { "Standard.xml" }));
+        }
+
+        [Test]
         public void ConfigDialogRefusesAnEmptyExtensionList()
         {
             Start();

@@ -113,9 +113,9 @@ namespace ExportAttachments
             {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(registryKey))
                 {
-                    selectedConfigProfile = key.GetValue("SelectedConfigProfile", "Standard").ToString();
+                    selectedConfigProfile = key?.GetValue("SelectedConfigProfile", "Standard").ToString() ?? "Standard";
                     oldSelection = selectedConfigProfile;
-                    key.Close();
+                    key?.Close();
                 }
             }
             catch
@@ -193,8 +193,8 @@ namespace ExportAttachments
                 btnSaveAsDefault.Enabled = true;
             }
             for (int i = 0; i < tabControlConfigSettings.TabPages.Count; i++)
-                tabControlConfigSettings.TabPages[i].Enabled = !fileInfo.IsReadOnly;
-            btnSaveAsDefault.Enabled = !fileInfo.IsReadOnly;
+                tabControlConfigSettings.TabPages[i].Enabled &= !fileInfo.IsReadOnly;
+            btnSaveAsDefault.Enabled &= !fileInfo.IsReadOnly;
         }
 
         protected virtual bool OnOK()
@@ -483,7 +483,11 @@ namespace ExportAttachments
         {
             try
             {
-                XmlAttribute newAtt = xd.CreateAttribute("RootArchiveFolder");
+                XmlAttribute newAtt = xd.CreateAttribute("ReadOnlyConfig");
+                newAtt.Value = ReadOnlyConfig;
+                configSettings.Attributes.Append(newAtt);
+
+                newAtt = xd.CreateAttribute("RootArchiveFolder");
                 newAtt.Value = !String.IsNullOrEmpty(RootArchiveFolder) ? RootArchiveFolder.ToString() : archiveDefaultFolder;
                 configSettings.Attributes.Append(newAtt);
 
