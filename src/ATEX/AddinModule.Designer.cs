@@ -59,11 +59,11 @@ namespace ExportAttachments
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddAddresse;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddDomain;
         private AddinExpress.MSO.ADXRibbonSplitButton adxRibbonSplitButtonAssignAdrDomainFromFolder;
-        private AddinExpress.MSO.ADXRibbonMenu adxRibbonMenu1;
+        private AddinExpress.MSO.ADXRibbonMenu adxRibbonMenuAddAddresseFromFolder;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddAddresseFromFolder;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddDomainFromFolder;
         private AddinExpress.MSO.ADXRibbonSplitButton adxRibbonSplitButtonAssignAdrDomainsToProfile;
-        private AddinExpress.MSO.ADXRibbonMenu adxRibbonMenu2;
+        private AddinExpress.MSO.ADXRibbonMenu adxRibbonMenuAddAddresses;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddAddresses;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAddDomains;
         private AddinExpress.MSO.ADXRibbonCheckBox adxRibbonCheckBoxAutoSelect;
@@ -85,7 +85,7 @@ namespace ExportAttachments
             this.imageListRibbonIcons = new System.Windows.Forms.ImageList(this.components);
             this.adxRibbonButtonOpenArchiveFolder = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile = new AddinExpress.MSO.ADXRibbonSplitButton(this.components);
-            this.adxRibbonMenu2 = new AddinExpress.MSO.ADXRibbonMenu(this.components);
+            this.adxRibbonMenuAddAddresses = new AddinExpress.MSO.ADXRibbonMenu(this.components);
             this.adxRibbonButtonAddAddresses = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonButtonAddDomains = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonButtonAdrDomainsList = new AddinExpress.MSO.ADXRibbonButton(this.components);
@@ -109,7 +109,7 @@ namespace ExportAttachments
             this.adxRibbonContextMenuFolderMail = new AddinExpress.MSO.ADXRibbonContextMenu(this.components);
             this.adxRibbonButtonOpenArchiveFolderFromFolderMenu = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder = new AddinExpress.MSO.ADXRibbonSplitButton(this.components);
-            this.adxRibbonMenu1 = new AddinExpress.MSO.ADXRibbonMenu(this.components);
+            this.adxRibbonMenuAddAddresseFromFolder = new AddinExpress.MSO.ADXRibbonMenu(this.components);
             this.adxRibbonButtonAddAddresseFromFolder = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonButtonAddDomainFromFolder = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonMainMenu = new AddinExpress.MSO.ADXRibbonTab(this.components);
@@ -233,7 +233,7 @@ namespace ExportAttachments
             // adxRibbonSplitButtonAssignAdrDomainsToProfile
             // 
             resources.ApplyResources(this.adxRibbonSplitButtonAssignAdrDomainsToProfile, "adxRibbonSplitButtonAssignAdrDomainsToProfile");
-            this.adxRibbonSplitButtonAssignAdrDomainsToProfile.Controls.Add(this.adxRibbonMenu2);
+            this.adxRibbonSplitButtonAssignAdrDomainsToProfile.Controls.Add(this.adxRibbonMenuAddAddresses);
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile.Id = "adxRibbonSplitButton_216f6e9ac3f443fd9c06d3427622a47c";
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile.Image = 5;
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile.ImageList = this.imageListRibbonIcons;
@@ -242,14 +242,14 @@ namespace ExportAttachments
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
             this.adxRibbonSplitButtonAssignAdrDomainsToProfile.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonSplitButtonAssignAdrDomainsToProfile_OnClick);
             // 
-            // adxRibbonMenu2
+            // adxRibbonMenuAddAddresses
             // 
-            resources.ApplyResources(this.adxRibbonMenu2, "adxRibbonMenu2");
-            this.adxRibbonMenu2.Controls.Add(this.adxRibbonButtonAddAddresses);
-            this.adxRibbonMenu2.Controls.Add(this.adxRibbonButtonAddDomains);
-            this.adxRibbonMenu2.Id = "adxRibbonMenu_4d3078996a39458b9b044fe673e640b9";
-            this.adxRibbonMenu2.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.adxRibbonMenu2.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
+            resources.ApplyResources(this.adxRibbonMenuAddAddresses, "adxRibbonMenuAddAddresses");
+            this.adxRibbonMenuAddAddresses.Controls.Add(this.adxRibbonButtonAddAddresses);
+            this.adxRibbonMenuAddAddresses.Controls.Add(this.adxRibbonButtonAddDomains);
+            this.adxRibbonMenuAddAddresses.Id = "adxRibbonMenu_4d3078996a39458b9b044fe673e640b9";
+            this.adxRibbonMenuAddAddresses.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.adxRibbonMenuAddAddresses.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
             // 
             // adxRibbonButtonAddAddresses
             // 
@@ -280,7 +280,7 @@ namespace ExportAttachments
             this.adxRibbonButtonAdrDomainsList.ImageTransparentColor = System.Drawing.Color.Transparent;
             this.adxRibbonButtonAdrDomainsList.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
             this.adxRibbonButtonAdrDomainsList.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
-            this.adxRibbonButtonAdrDomainsList.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonButton1_OnClick);
+            this.adxRibbonButtonAdrDomainsList.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonButtonAdrDomainsList_OnClick);
             // 
             // adxRibbonButtonShowLog
             // 
@@ -454,7 +454,7 @@ namespace ExportAttachments
             // adxRibbonSplitButtonAssignAdrDomainFromFolder
             // 
             resources.ApplyResources(this.adxRibbonSplitButtonAssignAdrDomainFromFolder, "adxRibbonSplitButtonAssignAdrDomainFromFolder");
-            this.adxRibbonSplitButtonAssignAdrDomainFromFolder.Controls.Add(this.adxRibbonMenu1);
+            this.adxRibbonSplitButtonAssignAdrDomainFromFolder.Controls.Add(this.adxRibbonMenuAddAddresseFromFolder);
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder.Id = "adxRibbonSplitButton_c8f433eca69141c98b40bba097f97c2b";
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder.Image = 4;
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder.ImageList = this.imageListIcons;
@@ -462,14 +462,14 @@ namespace ExportAttachments
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder.Ribbons = ((AddinExpress.MSO.ADXRibbons)(((AddinExpress.MSO.ADXRibbons.msrOutlookMailRead | AddinExpress.MSO.ADXRibbons.msrOutlookMailCompose) | AddinExpress.MSO.ADXRibbons.msrOutlookExplorer)));
             this.adxRibbonSplitButtonAssignAdrDomainFromFolder.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonSplitButtonAssignAdrDomainFromFolder_OnClick);
             // 
-            // adxRibbonMenu1
+            // adxRibbonMenuAddAddresseFromFolder
             // 
-            resources.ApplyResources(this.adxRibbonMenu1, "adxRibbonMenu1");
-            this.adxRibbonMenu1.Controls.Add(this.adxRibbonButtonAddAddresseFromFolder);
-            this.adxRibbonMenu1.Controls.Add(this.adxRibbonButtonAddDomainFromFolder);
-            this.adxRibbonMenu1.Id = "adxRibbonMenu_c59459eb37874881ac3ec0c1a90d2d11";
-            this.adxRibbonMenu1.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.adxRibbonMenu1.Ribbons = ((AddinExpress.MSO.ADXRibbons)(((AddinExpress.MSO.ADXRibbons.msrOutlookMailRead | AddinExpress.MSO.ADXRibbons.msrOutlookMailCompose) | AddinExpress.MSO.ADXRibbons.msrOutlookExplorer)));
+            resources.ApplyResources(this.adxRibbonMenuAddAddresseFromFolder, "adxRibbonMenuAddAddresseFromFolder");
+            this.adxRibbonMenuAddAddresseFromFolder.Controls.Add(this.adxRibbonButtonAddAddresseFromFolder);
+            this.adxRibbonMenuAddAddresseFromFolder.Controls.Add(this.adxRibbonButtonAddDomainFromFolder);
+            this.adxRibbonMenuAddAddresseFromFolder.Id = "adxRibbonMenu_c59459eb37874881ac3ec0c1a90d2d11";
+            this.adxRibbonMenuAddAddresseFromFolder.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.adxRibbonMenuAddAddresseFromFolder.Ribbons = ((AddinExpress.MSO.ADXRibbons)(((AddinExpress.MSO.ADXRibbons.msrOutlookMailRead | AddinExpress.MSO.ADXRibbons.msrOutlookMailCompose) | AddinExpress.MSO.ADXRibbons.msrOutlookExplorer)));
             // 
             // adxRibbonButtonAddAddresseFromFolder
             // 

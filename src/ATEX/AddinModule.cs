@@ -1290,7 +1290,7 @@ namespace ExportAttachments
             catch { }
         }
 
-        private void adxRibbonButton1_OnClick(object sender, IRibbonControl control, bool pressed)
+        private void adxRibbonButtonAdrDomainsList_OnClick(object sender, IRibbonControl control, bool pressed)
         {
             try
             {

@@ -1024,17 +1024,12 @@ namespace ExportAttachments
             }
         }
 
-        private void btnBrowseRootFolder_Click(object sender, EventArgs e)
-        {
-            Utils.ProcessSelectedFolder(txtRootArchiveFolder);
-        }
-
         private void btnBrowseMetadataFolder_Click(object sender, EventArgs e)
         {
             Utils.ProcessSelectedFolder(txtDestinationMetadataFolder);
         }
 
-        private void btnBrowseRootFolder_Click_1(object sender, EventArgs e)
+        private void btnBrowseRootFolder_Click(object sender, EventArgs e)
         {
             Utils.ProcessSelectedFolder(txtRootArchiveFolder);
         }
@@ -1070,7 +1065,7 @@ namespace ExportAttachments
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSaveAsDefault_Click(object sender, EventArgs e)
         {
             if (Utils.FolderPathFromVariables(txtRootArchiveFolder.Text).Length == 0)
             {
@@ -1956,7 +1951,7 @@ namespace ExportAttachments
             resources.ApplyResources(this.btnBrowseRootFolder, "btnBrowseRootFolder");
             this.btnBrowseRootFolder.Name = "btnBrowseRootFolder";
             this.btnBrowseRootFolder.UseVisualStyleBackColor = true;
-            this.btnBrowseRootFolder.Click += new System.EventHandler(this.btnBrowseRootFolder_Click_1);
+            this.btnBrowseRootFolder.Click += new System.EventHandler(this.btnBrowseRootFolder_Click);
 
             this.cmsMetadataFolderVariables.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiUsername3});
@@ -1985,7 +1980,7 @@ namespace ExportAttachments
             resources.ApplyResources(this.btnSaveAsDefault, "btnSaveAsDefault");
             this.btnSaveAsDefault.Name = "btnSaveAsDefault";
             this.btnSaveAsDefault.UseVisualStyleBackColor = true;
-            this.btnSaveAsDefault.Click += new System.EventHandler(this.button1_Click);
+            this.btnSaveAsDefault.Click += new System.EventHandler(this.btnSaveAsDefault_Click);
 
             this.cmsCommandlineVariables.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiPDFPath4,
