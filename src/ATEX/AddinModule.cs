@@ -426,7 +426,7 @@ namespace ExportAttachments
 
         private List<Attachment> GetSelectedAttachments()
         {
-            List<Attachment> selectedEmails = new List<Attachment>();
+            List<Attachment> selectedAttachments = new List<Attachment>();
             AttachmentSelection currentSelection = null;
             Inspector attachmentsInspector = null;
             try
@@ -453,7 +453,7 @@ namespace ExportAttachments
                         {
                             if ((o is Attachment))
                             {
-                                selectedEmails.Add((Attachment)o);
+                                selectedAttachments.Add((Attachment)o);
                             }
                         }
                     }
@@ -471,7 +471,7 @@ namespace ExportAttachments
                 }
                 catch { }
             }
-            return selectedEmails;
+            return selectedAttachments;
         }
 
         private void ArchiveAttachments(List<Attachment> attachments, Folder currentMailFolder)
@@ -714,7 +714,7 @@ namespace ExportAttachments
                             {
                                 try
                                 {
-                                    PrepareFilesForProcessing.PrepareFiles.AddAddresseDomainFromProfile(addressDomain.Key, settingsProfile);
+                                    PrepareFilesForProcessing.PrepareFiles.AddAddresseDomainToProfile(addressDomain.Key, settingsProfile);
                                 }
                                 catch { }
                             }
@@ -736,7 +736,7 @@ namespace ExportAttachments
                                         try
                                         {
                                             PrepareFilesForProcessing.PrepareFiles.DeleteAddresseDomainFromProfile(addressDomain.Key, addressDomain.Value);
-                                            PrepareFilesForProcessing.PrepareFiles.AddAddresseDomainFromProfile(addressDomain.Key, settingsProfile);
+                                            PrepareFilesForProcessing.PrepareFiles.AddAddresseDomainToProfile(addressDomain.Key, settingsProfile);
                                         }
                                         catch { }
                                     }

@@ -58,7 +58,7 @@ namespace PrepareFilesForProcessing
             return assigned;
         }
 
-        public static void AddAddresseDomainFromProfile(string addressDomain, string profilePath)
+        public static void AddAddresseDomainToProfile(string addressDomain, string profilePath)
         {
             XmlDocument doc = LoadProfile(profilePath);
             List<string> addressesDomains = GetAddressesDomains(doc);

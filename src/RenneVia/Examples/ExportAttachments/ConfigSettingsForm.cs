@@ -36,7 +36,7 @@ namespace ExportAttachments
         private bool makeBackupExcel = false;
         private string oldRootSettingsPath = "";
         private string oldSelection = "";
-        private static bool deleteWithConfirmation = false;
+        private static bool deleteConfirmed = false;
         private static int deletedWithConfirmation = 0;
 
         #region Metodi Form
@@ -705,8 +705,8 @@ namespace ExportAttachments
                 {
                     if (settings.DeleteWithConfirmation)
                     {
-                        if (deletedWithConfirmation == 0) deleteWithConfirmation = Utils.AskYesNo(Properties.Resources.deleteArchivedMail);
-                        if (deleteWithConfirmation)
+                        if (deletedWithConfirmation == 0) deleteConfirmed = Utils.AskYesNo(Properties.Resources.deleteArchivedMail);
+                        if (deleteConfirmed)
                         {
                             deletedWithConfirmation++;
                             try
