@@ -111,7 +111,6 @@ namespace ExportAttachments
             InitLicenses();
             try { mapi = OutlookApp.GetNamespace("MAPI"); } catch { }
 
-            string settingsFolderInfoPath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\ExportAttachments", "SettingsFolderInfo.xml");
             settingsFolderPath = GetRootSettingsFolder();
 
             try
@@ -523,7 +522,6 @@ namespace ExportAttachments
 
         private void ArchiveAttachmentSelection(Folder currentMailFolder)
         {
-            List<Attachment> selectedAttachments = new List<Attachment>();
             SetCursor(System.Windows.Forms.Cursors.WaitCursor.Handle);
             try
             {
@@ -858,7 +856,7 @@ namespace ExportAttachments
                     try { if ((currentSelection != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(currentSelection); } }
                     catch { }
                 }
-                e.Value = attCount > 0 ? true : false;
+                e.Value = attCount > 0;
             }
         }
 
@@ -1155,7 +1153,7 @@ namespace ExportAttachments
                     }
                     catch { }
                 }
-                e.Value = attCount > 0 ? true : false;
+                e.Value = attCount > 0;
             }
         }
 
@@ -1192,7 +1190,7 @@ namespace ExportAttachments
                     try { if ((selectedAttachments != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(selectedAttachments); } }
                     catch { }
                 }
-                e.Value = attCount > 0 ? true : false;
+                e.Value = attCount > 0;
             }
         }
 

@@ -166,8 +166,7 @@ namespace ExportAttachments
                     if(File.Exists(configFilePath))
                     {
                         xd.Load(configFilePath);
-                        XmlElement rootNode1 = xd.DocumentElement;
-                        ReadConfigSettingsFromXML(rootNode1);
+                        ReadConfigSettingsFromXML(xd.DocumentElement);
                         EnableFields();
                     }
                 }
@@ -250,7 +249,7 @@ namespace ExportAttachments
                         CustomAsk ask = new CustomAsk();
                         if (ask.ShowDialog() == DialogResult.OK)
                         {
-                            makeBackupExcel = ask.Ans == CustomAsk.Answer.Answer1 ? true : false;
+                            makeBackupExcel = ask.Ans == CustomAsk.Answer.Answer1;
                         }
                     }                    
                 }
@@ -488,19 +487,19 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("RootArchiveFolder");
-                newAtt.Value = !String.IsNullOrEmpty(RootArchiveFolder) ? RootArchiveFolder.ToString() : archiveDefaultFolder;
+                newAtt.Value = !String.IsNullOrEmpty(RootArchiveFolder) ? RootArchiveFolder : archiveDefaultFolder;
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("Extensions");
-                newAtt.Value = !String.IsNullOrEmpty(Extensions) ? Extensions.ToString() : "PDF";
+                newAtt.Value = !String.IsNullOrEmpty(Extensions) ? Extensions : "PDF";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DestinationPathFolder");
-                newAtt.Value = !String.IsNullOrEmpty(DestinationPathFolder) ? DestinationPathFolder.ToString() : "";
+                newAtt.Value = !String.IsNullOrEmpty(DestinationPathFolder) ? DestinationPathFolder : "";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("AttachmentArchiveFilename");
-                newAtt.Value = !String.IsNullOrEmpty(AttachmentArchiveFilename) ? AttachmentArchiveFilename.ToString() : "%ATT FILENAME%";
+                newAtt.Value = !String.IsNullOrEmpty(AttachmentArchiveFilename) ? AttachmentArchiveFilename : "%ATT FILENAME%";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("Counter");
@@ -516,7 +515,7 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("SelectedCategory");
-                newAtt.Value = !String.IsNullOrEmpty(SelectedCategory) ? SelectedCategory.ToString() : (categories != null && categories.Count > 0) ? categories[1].Name : "";
+                newAtt.Value = !String.IsNullOrEmpty(SelectedCategory) ? SelectedCategory : (categories != null && categories.Count > 0) ? categories[1].Name : "";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("MoveToEmailFolder");
@@ -524,7 +523,7 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("OLArchiveEmailFolder");
-                newAtt.Value = !String.IsNullOrEmpty(OLArchiveEmailFolder) ? OLArchiveEmailFolder.ToString() : "";
+                newAtt.Value = !String.IsNullOrEmpty(OLArchiveEmailFolder) ? OLArchiveEmailFolder : "";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DeleteArchivedEmails");
@@ -548,15 +547,15 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("MetadataType");
-                newAtt.Value = !String.IsNullOrEmpty(MetadataType) ? MetadataType.ToString() : "XLS";
+                newAtt.Value = !String.IsNullOrEmpty(MetadataType) ? MetadataType : "XLS";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DestinationMetadataFolder");
-                newAtt.Value = !String.IsNullOrEmpty(DestinationMetadataFolder) ? DestinationMetadataFolder.ToString() : metadataDefaultFolder;
+                newAtt.Value = !String.IsNullOrEmpty(DestinationMetadataFolder) ? DestinationMetadataFolder : metadataDefaultFolder;
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DestinationMetadataFilename");
-                newAtt.Value = !String.IsNullOrEmpty(DestinationMetadataFilename) ? DestinationMetadataFilename.ToString() : "metadata";
+                newAtt.Value = !String.IsNullOrEmpty(DestinationMetadataFilename) ? DestinationMetadataFilename : "metadata";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("MakeBackupExcel");
@@ -573,7 +572,7 @@ namespace ExportAttachments
                 }
                 if (metadataVariables.Length > 0) metadataVariables = metadataVariables.TrimEnd(';');
                 newAtt = xd.CreateAttribute("MetadataVariables");
-                newAtt.Value = metadataVariables.ToString();
+                newAtt.Value = metadataVariables;
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("CreateLog");
@@ -581,11 +580,11 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DestinationLogFolder");
-                newAtt.Value = !String.IsNullOrEmpty(DestinationLogFolder) ? DestinationLogFolder.ToString() : logDefaultFolder;
+                newAtt.Value = !String.IsNullOrEmpty(DestinationLogFolder) ? DestinationLogFolder : logDefaultFolder;
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("DestinationLogFilename");
-                newAtt.Value = !String.IsNullOrEmpty(DestinationLogFilename) ? DestinationLogFilename.ToString() : "log.txt";
+                newAtt.Value = !String.IsNullOrEmpty(DestinationLogFilename) ? DestinationLogFilename : "log.txt";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("UseCommandline");
@@ -601,19 +600,19 @@ namespace ExportAttachments
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("ProcessExe");
-                newAtt.Value = ProcessExe.ToString();
+                newAtt.Value = ProcessExe;
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("CommandlineVariables");
-                newAtt.Value = !String.IsNullOrEmpty(CommandlineVariables) ? CommandlineVariables.ToString() : "%PATH%";
+                newAtt.Value = !String.IsNullOrEmpty(CommandlineVariables) ? CommandlineVariables : "%PATH%";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("CurrentUser");
-                newAtt.Value = !String.IsNullOrEmpty(currentUser) ? currentUser.ToString() : "";
+                newAtt.Value = !String.IsNullOrEmpty(currentUser) ? currentUser : "";
                 configSettings.Attributes.Append(newAtt);
 
                 newAtt = xd.CreateAttribute("CurrentFromAddress");
-                newAtt.Value = !String.IsNullOrEmpty(CurrentFromAddress) ? CurrentFromAddress.ToString() : "";
+                newAtt.Value = !String.IsNullOrEmpty(CurrentFromAddress) ? CurrentFromAddress : "";
                 configSettings.Attributes.Append(newAtt);
 
                 String listAddr = "";
@@ -626,7 +625,7 @@ namespace ExportAttachments
                 }
                 if (listAddr.Length > 0) listAddr = listAddr.TrimEnd(';');
                 newAtt = xd.CreateAttribute("AddressesDomains");
-                newAtt.Value = listAddr.ToString();
+                newAtt.Value = listAddr;
                 configSettings.Attributes.Append(newAtt);
             }
             catch
@@ -685,7 +684,6 @@ namespace ExportAttachments
                         outlookFolder = folder;
                         if (outlookFolder != null)
                         {
-                            String outlookFolderName = outlookFolder.Name;
                             try
                             {
                                 mailItem.Move(outlookFolder);
@@ -1518,10 +1516,9 @@ namespace ExportAttachments
             DestinationMetadataFolder = metadataDefaultFolder;
             DestinationMetadataFilename = "metadata";
             MakeBackupExcel = false;
-            bool check = false;
             for (int i = 0; i < chkListExportVariables.Items.Count; i++)
             {
-                chkListExportVariables.SetItemCheckState(i, check ? CheckState.Checked : CheckState.Unchecked);
+                chkListExportVariables.SetItemCheckState(i, CheckState.Unchecked);
             }
             CreateLog = false;
             DestinationLogFolder = logDefaultFolder;
