@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.IO;
 using System.Runtime.InteropServices;
 using AddinExpress.MSO;
@@ -302,6 +303,8 @@ namespace ExportAttachments
                         officeLanguageKey.Close();
                         System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(UILanguage);
                     }
+                    else
+                        officeLanguageKey.Close();
             }
             catch { }
         }
@@ -510,7 +513,10 @@ namespace ExportAttachments
                             Utils.DisplayMessage(attCopied.ToString() + "/" + attachments.Count.ToString() + " " + Properties.Resources.attCopied + " " + attNotCopied.ToString());
                         }
                     }
-                    catch { }
+                    catch (System.Exception ex)
+                    {
+                        Utils.DisplayError("", ex);
+                    }
                     finally
                     {
                         try { if ((currentMailItem != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(currentMailItem); } }
@@ -622,7 +628,10 @@ namespace ExportAttachments
                             Utils.DisplayMessage(attCopied.ToString() + "/" + allAttachments.Count.ToString() + " " + Properties.Resources.attCopied + " " + attNotCopied.ToString());
                         }
                     }
-                    catch { }
+                    catch (System.Exception ex)
+                    {
+                        Utils.DisplayError("", ex);
+                    }
                 }
                 else
                 {
@@ -645,6 +654,7 @@ namespace ExportAttachments
             {
                 try
                 {
+                    foreach (MailItem m in selectedEmails) { System.Runtime.InteropServices.Marshal.ReleaseComObject(m); }
                     selectedEmails.Clear();
                     if ((currentMailFolder != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(currentMailFolder); }
                 }
@@ -753,6 +763,7 @@ namespace ExportAttachments
             {
                 try
                 {
+                    foreach (MailItem m in selectedEmails) { System.Runtime.InteropServices.Marshal.ReleaseComObject(m); }
                     selectedEmails.Clear();
                     if ((currentMailFolder != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(currentMailFolder); }
                 }
@@ -839,7 +850,7 @@ namespace ExportAttachments
                 int attCount = 0;
                 try
                 {
-                    foreach (MailItem m in currentSelection)
+                    foreach (MailItem m in currentSelection.OfType<MailItem>())
                     {
                         foreach (Attachment a in m.Attachments)
                         {
@@ -970,7 +981,10 @@ namespace ExportAttachments
                     adxRibbonCheckBoxUseCommandline.Pressed = processingSettings.UseCommandline;
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Utils.DisplayError("", ex);
+            }
             finally
             {
                 try
@@ -1187,7 +1201,7 @@ namespace ExportAttachments
                 catch { }
                 finally
                 {
-                    try { if ((selectedAttachments != null)) { System.Runtime.InteropServices.Marshal.ReleaseComObject(selectedAttachments); } }
+                    try { if ((selectedAttachments != null)) { foreach (Attachment a in selectedAttachments) { System.Runtime.InteropServices.Marshal.ReleaseComObject(a); } } }
                     catch { }
                 }
                 e.Value = attCount > 0;
