@@ -5,6 +5,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Drawing;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -265,8 +266,10 @@ namespace ExportAttachments
                 WriteConfigSettingsToXML(xd, rootNode);
                 xd.Save(configFilePath);
             }
-            catch
-            { 
+            catch (Exception ex)
+            {
+                Utils.DisplayError("", ex);
+                return false;
             }
             return true;
         }
@@ -645,7 +648,7 @@ namespace ExportAttachments
                     {
                         if (mailItem.Categories == null)
                             mailItem.Categories = settings.SelectedCategory;
-                        else if (!mailItem.Categories.Contains(settings.SelectedCategory))
+                        else if (!mailItem.Categories.Split(',').Select(c => c.Trim()).Contains(settings.SelectedCategory))
                             mailItem.Categories = string.Format("{0}, {1}", settings.SelectedCategory, mailItem.Categories);
 
                         mailItem.Save();
@@ -665,9 +668,10 @@ namespace ExportAttachments
                         Outlook.Folder folder = settings.GetDefaultFolder(currentMailFolder);
                         if (folders.Length > 0)
                         {
-                            for (int i = 1; i < folders.Length; i++)
+                            for (int i = 1; i < folders.Length && folder != null; i++)
                             {
                                 Outlook.Folders children = folder.Folders;
+                                folder = null;
                                 if (children.Count > 0)
                                 {
                                     foreach (Outlook.Folder childFolder in children)
@@ -687,10 +691,12 @@ namespace ExportAttachments
                             try
                             {
                                 mailItem.Move(outlookFolder);
+                                Utils.WriteLog(transactionID, true, "\"" + mailItem.Subject + "\";" + Properties.Resources.msgMoved + " " + outlookFolder.FolderPath, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
                             }
-                            catch
-                            { }
-                            Utils.WriteLog(transactionID, true, "\"" + mailItem.Subject + "\";" + Properties.Resources.msgMoved + " " + outlookFolder.FolderPath, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
+                            catch (Exception ex)
+                            {
+                                PrepareFilesForProcessing.Utils.DisplayError("", ex);
+                            }
                         }
                     }
                 }
@@ -703,18 +709,20 @@ namespace ExportAttachments
                 {
                     if (settings.DeleteWithConfirmation)
                     {
-                        if (deletedWithConfirmation == 0) deleteConfirmed = Utils.AskYesNo(Properties.Resources.deleteArchivedMail);
+                        if (deletedWithConfirmation != transactionID) deleteConfirmed = Utils.AskYesNo(Properties.Resources.deleteArchivedMail);
                         if (deleteConfirmed)
                         {
-                            deletedWithConfirmation++;
+                            deletedWithConfirmation = transactionID;
                             try
                             {
                                 mailItem.Save();
                                 mailItem.Move(deletedFolder);
+                                Utils.WriteLog(transactionID, true, "\"" + mailItem.Subject + "\";" + Properties.Resources.msgDeleted, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
                             }
-                            catch
-                            { }
-                            Utils.WriteLog(transactionID, true, "\"" + mailItem.Subject + "\";" + Properties.Resources.msgDeleted, settings.DestinationLogFolder, settings.DestinationLogFilename, settings.CreateLog);
+                            catch (Exception ex)
+                            {
+                                PrepareFilesForProcessing.Utils.DisplayError("", ex);
+                            }
                         }
                     }
                     else
@@ -746,90 +754,88 @@ namespace ExportAttachments
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (OnOK())
+            if (txtExtensions.Text.Length == 0)
             {
-                if (txtExtensions.Text.Length == 0)
-                {
-                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.configureExtension);
-                    txtExtensions.Focus();
-                    return;
-                }
-                if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtRootArchiveFolder.Text).Length == 0)
-                {
-                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.rootArchiveFolder);
-                    txtRootArchiveFolder.Focus();
-                    return;
-                }
-                if (chkMarkArchivedItems.Checked)
-                {
-                    if (cmbCategories.SelectedItem == null || (cmbCategories.SelectedItem != null && cmbCategories.SelectedItem.ToString().Length == 0))
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.categoryEmpty);
-                        cmbCategories.Focus();
-                        return;
-                    }
-                }
-                if (chKMoveToEmailFolder.Checked && txtArchiveEmailFolder.Text.Length == 0)
-                {
-                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.archiveEmailFolder);
-                    txtArchiveEmailFolder.Focus();
-                    return;
-                }
-                if (chkExportMetadata.Checked)
-                {
-                    if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtDestinationMetadataFolder.Text).Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataFolder);
-                        txtDestinationMetadataFolder.Focus();
-                        return;
-                    }
-                    if (txtDestinationMetadataFilename.Text.Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataFilename);
-                        txtDestinationMetadataFilename.Focus();
-                        return;
-                    }
-                    if (chkListExportVariables.CheckedItems.Count == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataVariables);
-                        chkListExportVariables.Focus();
-                        return;
-                    }
-                }
-                if (chkCreateLog.Checked)
-                {
-                    if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtDestinationLogFolder.Text).Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.logFolder);
-                        txtDestinationLogFolder.Focus();
-                        return;
-                    }
-                    if (txtDestinationLogFilename.Text.Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.logFilename);
-                        txtDestinationLogFilename.Focus();
-                        return;
-                    }
-                }
-
-                if (chkUseCommandline.Checked)
-                {
-                    if (txtProcess.Text.Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.destinationProcess);
-                        txtProcess.Focus();
-                        return;
-                    }
-                    if (txtCommandline.Text.Length == 0)
-                    {
-                        PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.commandline);
-                        txtCommandline.Focus();
-                        return;
-                    }
-                }
-
-                DialogResult = DialogResult.OK;
+                PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.configureExtension);
+                txtExtensions.Focus();
+                return;
             }
+            if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtRootArchiveFolder.Text).Length == 0)
+            {
+                PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.rootArchiveFolder);
+                txtRootArchiveFolder.Focus();
+                return;
+            }
+            if (chkMarkArchivedItems.Checked)
+            {
+                if (cmbCategories.SelectedItem == null || (cmbCategories.SelectedItem != null && cmbCategories.SelectedItem.ToString().Length == 0))
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.categoryEmpty);
+                    cmbCategories.Focus();
+                    return;
+                }
+            }
+            if (chKMoveToEmailFolder.Checked && txtArchiveEmailFolder.Text.Length == 0)
+            {
+                PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.archiveEmailFolder);
+                txtArchiveEmailFolder.Focus();
+                return;
+            }
+            if (chkExportMetadata.Checked)
+            {
+                if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtDestinationMetadataFolder.Text).Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataFolder);
+                    txtDestinationMetadataFolder.Focus();
+                    return;
+                }
+                if (txtDestinationMetadataFilename.Text.Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataFilename);
+                    txtDestinationMetadataFilename.Focus();
+                    return;
+                }
+                if (chkListExportVariables.CheckedItems.Count == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.metadataVariables);
+                    chkListExportVariables.Focus();
+                    return;
+                }
+            }
+            if (chkCreateLog.Checked)
+            {
+                if (PrepareFilesForProcessing.Utils.FolderPathFromVariables(txtDestinationLogFolder.Text).Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.logFolder);
+                    txtDestinationLogFolder.Focus();
+                    return;
+                }
+                if (txtDestinationLogFilename.Text.Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.logFilename);
+                    txtDestinationLogFilename.Focus();
+                    return;
+                }
+            }
+
+            if (chkUseCommandline.Checked)
+            {
+                if (txtProcess.Text.Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.destinationProcess);
+                    txtProcess.Focus();
+                    return;
+                }
+                if (txtCommandline.Text.Length == 0)
+                {
+                    PrepareFilesForProcessing.Utils.DisplayError(Properties.Resources.commandline);
+                    txtCommandline.Focus();
+                    return;
+                }
+            }
+
+            if (OnOK())
+                DialogResult = DialogResult.OK;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -34,6 +34,9 @@ namespace ExportAttachments.Tests
                 .Select(n => "2026/anna@example.com/2026-11-30 invoice42" + n + ".pdf")));
             Assert.That(ArchivedFiles().Length, Is.EqualTo(12));
             Assert.That(Run("select 3", "click adxRibbonSplitButtonArchive"), Is.EqualTo(new[] { Text("noAttachments") }));
+            Explorer explorer = Host.App.ActiveExplorer();
+            explorer.Selection = new Selection(new[] { new object(), explorer.CurrentFolder.Items.OfType<MailItem>().First() });
+            Assert.That(Run("click adxRibbonButtonContextMenuArchiveEmail"), Is.EqualTo(new[] { Copied(1, 1) }), "a selected item that is no e-mail");
         }
 
         [Test]
@@ -100,6 +103,20 @@ namespace ExportAttachments.Tests
             Assert.That(Answering(new[] { Press(DialogResult.Yes) }, "pick Standard", "folder Inbox/Projects", "select 1", "click adxRibbonSplitButtonArchive"),
                 Is.EqualTo(new[] { Text("deleteArchivedMail"), Copied(1, 1) }));
             Assert.That(Mails("Deleted Items").Length, Is.EqualTo(2));
+            Assert.That(Answering(new[] { Press(DialogResult.No) }, "folder Archive", "select 1", "click adxRibbonSplitButtonArchive"),
+                Is.EqualTo(new[] { Text("deleteArchivedMail"), Copied(1, 1) }), "asked again at the next archiving");
+            Assert.That(Mails("Archive").Length, Is.EqualTo(1));
+        }
+
+        [Test]
+        public void MarkingMatchesWholeCategoriesAndAMissingArchiveFolderLeavesTheEmail()
+        {
+            Start("MarkArchivedItems", "True", "MoveToEmailFolder", "True", "OLArchiveEmailFolder", @"\\Personal Folders\Archive\2026");
+            Run("folder Inbox", "select 1");
+            Host.App.ActiveExplorer().Selection.OfType<MailItem>().Single().Categories = "Archived 2025";
+            Run("click adxRibbonSplitButtonArchive");
+            Assert.That(Mails("Inbox")[0], Is.EqualTo("Invoice 42 [Archived, Archived 2025]"));
+            Assert.That(Mails("Archive"), Is.Empty);
         }
 
         [Test]

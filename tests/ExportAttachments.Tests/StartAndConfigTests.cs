@@ -58,18 +58,32 @@ namespace ExportAttachments.Tests
         }
 
         [Test]
-        public void ConfigDialogRefusesAnEmptyExtensionList()
+        public void ConfigDialogRefusesAnEmptyExtensionListOrAnUnwritableProfileAndSavesNothing()
         {
             Start();
             var seen = Answering(new Action<Form>[] { form =>
             {
                 Control<TextBox>(form, "txtExtensions").Text = "";
+                Control<CheckBox>(form, "chkUseCommandline").Checked = true;
                 Control<Button>(form, "btnOK").PerformClick();
                 Assert.That(form.Visible);
                 form.DialogResult = DialogResult.Cancel;
             }, Press(DialogResult.OK) },
                 "click adxRibbonButtonArchiveConfig");
             Assert.That(seen, Has.Member(Text("configureExtension")));
+            Assert.That(Setting(Profile("Standard"), "UseCommandline"), Is.EqualTo("False"));
+
+            DialogResult result = DialogResult.None;
+            seen = Answering(new Action<Form>[] { form =>
+            {
+                Control<TextBox>(form, "txtRootSettingsFolder").Text = Path.Combine(Root, "mailbox.xml");
+                Control<Button>(form, "btnOK").PerformClick();
+                result = form.DialogResult;
+                form.DialogResult = DialogResult.Cancel;
+            }, Press(DialogResult.OK) },
+                "click adxRibbonButtonArchiveConfig");
+            Assert.That(seen.Count, Is.EqualTo(2), "the dialog and the error");
+            Assert.That(result, Is.EqualTo(DialogResult.None));
         }
 
         [Test]
